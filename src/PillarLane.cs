@@ -52,8 +52,8 @@ public class PillarLane : MonoBehaviour {
     }
 
 	void Start () {
-		pillars [line].SetActive (true);
 		line = slot.lane;
+		pillars [line].SetActive (true);
 		if (line == 0) {
 			basepilllar.SetActive(true);
 		}

@@ -595,7 +595,7 @@ public class Slot : MonoBehaviour {
 	}
 
 	public void DestroyPiece(){
-
+		Destroy(gameObject);
 	}
 
 	public void DisablePiece(){

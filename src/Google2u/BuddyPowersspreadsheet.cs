@@ -131,4 +131,26 @@ Rows.Add(  new BuddyPowersspreadsheetRow("char_5_5","1","0.1",""));
             return row;
         }
     }
+    /// <summary>
+    /// One row of the table above: the id and three values kept as trimmed text. Nothing in the
+    /// game reads these columns, so they carry no names beyond their position.
+    /// </summary>
+    [Serializable]
+    public class BuddyPowersspreadsheetRow : IGoogle2uRow
+    {
+        public string _Column1;
+        public string _Column2;
+        public string _Column3;
+
+        /// <summary>
+        /// The first argument is the row id and is not stored; a row is known only by its index in
+        /// Rows. Each remaining argument is trimmed, so none of them may be null.
+        /// </summary>
+        public BuddyPowersspreadsheetRow (string __ID , string __Column1 , string __Column2 , string __Column3 )
+        {
+            _Column1= __Column1.Trim();
+            _Column2= __Column2.Trim();
+            _Column3= __Column3.Trim();
+        }
+    }
 }

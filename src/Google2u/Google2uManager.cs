@@ -1,11 +1,11 @@
 /*
- * Holds game tables as code: each table has a row class of trimmed string columns, and three of
- * them also have a sealed singleton table class whose private constructor fills a list of rows in
- * a fixed order. A row's id string is passed to its constructor but never stored. Each table's
- * rowIds enum supplies the position instead: a lookup casts the enum value to int and indexes
- * Rows, and a lookup by name first parses the name into that enum. Rows hand out their columns by
- * position, by column name or as one debug string, always as text for the caller to convert. The
- * order of Rows.Add calls must therefore match the order of rowIds and rowNames.
+ * Holds game tables as code: each table has a row class of trimmed string columns and a sealed
+ * singleton table class whose private constructor fills a list of rows in a fixed order. A row's
+ * id string is passed to its constructor but never stored. Each table's rowIds enum supplies the
+ * position instead: a lookup casts the enum value to int and indexes Rows, and a lookup by name
+ * first parses the name into that enum. Rows hand out their columns by position, by column name or
+ * as one debug string, always as text for the caller to convert. The order of Rows.Add calls must
+ * therefore match the order of rowIds and, where a table has one, rowNames.
  */
 using UnityEngine;
 using System;
@@ -1085,6 +1085,105 @@ public override string ToString ()
 
 
 
+/// <summary>
+/// The 25 creatures, char_1_1 through char_5_5, each with its name, art names, shader values,
+/// colors, life, power-up and evolution levels. The art names are built from the id and the stage,
+/// so they tell both apart. Built once and shared through Instance.
+/// </summary>
+public sealed class TrengaAtributos : IGoogle2uDB
+{
+    /// <summary>
+    /// char_1_1 is 0 and char_5_5 is 24, so char_x_y sits at 5 * (x - 1) + (y - 1). These numbers
+    /// are the list indexes.
+    /// </summary>
+    public enum rowIds
+    {
+
+        char_1_1,
+        char_1_2,
+        char_1_3,
+        char_1_4,
+        char_1_5,
+        char_2_1,
+        char_2_2,
+        char_2_3,
+        char_2_4,
+        char_2_5,
+        char_3_1,
+        char_3_2,
+        char_3_3,
+        char_3_4,
+        char_3_5,
+        char_4_1,
+        char_4_2,
+        char_4_3,
+        char_4_4,
+        char_4_5,
+        char_5_1,
+        char_5_2,
+        char_5_3,
+        char_5_4,
+        char_5_5,
+    }
+    /// <summary>
+    /// Shared and mutable. Its order must track rowIds.
+    /// </summary>
+    public System.Collections.Generic.List<TrengaAtributosRow> Rows = new System.Collections.Generic.List<TrengaAtributosRow>();
+    public static TrengaAtributos Instance { get { return NestedTrengaAtributos.instance; } }
+    /// <summary>
+    /// Every creature shares MaskRange "0.5", Clamp "0.8", GrayIntensity "0.3", World "world1" and
+    /// evolution levels 5 and 10. The group x of char_x_y gives the color and PowerupID, and HP is
+    /// 10 * x + y, so char_4_2 has PowerupID "4" and HP "42".
+    /// </summary>
+    private TrengaAtributos() {
+
+        Rows.Add(new TrengaAtributosRow("char_1_1", "ECCO", "char_1_1_1", "char_1_1_2", "char_1_1_3", "char_1_1_material", "char_1_1_mask1", "char_1_1_mask2", "char_1_1_mask3", "0.5", "0.8", "0.3", "FF8000", "FFFFFF", "world1", "11", "1", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_1_2", "STOVES", "char_1_2_1", "char_1_2_2", "char_1_2_3", "char_1_2_material", "char_1_2_mask1", "char_1_2_mask2", "char_1_2_mask3", "0.5", "0.8", "0.3", "FF8000", "FFFFFF", "world1", "12", "1", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_1_3", "THI", "char_1_3_1", "char_1_3_2", "char_1_3_3", "char_1_3_material", "char_1_3_mask1", "char_1_3_mask2", "char_1_3_mask3", "0.5", "0.8", "0.3", "FF8000", "FFFFFF", "world1", "13", "1", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_1_4", "CHANTAL", "char_1_4_1", "char_1_4_2", "char_1_4_3", "char_1_4_material", "char_1_4_mask1", "char_1_4_mask2", "char_1_4_mask3", "0.5", "0.8", "0.3", "FF8000", "FFFFFF", "world1", "14", "1", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_1_5", "PHELPS", "char_1_5_1", "char_1_5_2", "char_1_5_3", "char_1_5_material", "char_1_5_mask1", "char_1_5_mask2", "char_1_5_mask3", "0.5", "0.8", "0.3", "FF8000", "FFFFFF", "world1", "15", "1", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_2_1", "ZIZOU", "char_2_1_1", "char_2_1_2", "char_2_1_3", "char_2_1_material", "char_2_1_mask1", "char_2_1_mask2", "char_2_1_mask3", "0.5", "0.8", "0.3", "3080FF", "FFFFFF", "world1", "21", "2", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_2_2", "JASON", "char_2_2_1", "char_2_2_2", "char_2_2_3", "char_2_2_material", "char_2_2_mask1", "char_2_2_mask2", "char_2_2_mask3", "0.5", "0.8", "0.3", "3080FF", "FFFFFF", "world1", "22", "2", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_2_3", "PEPE", "char_2_3_1", "char_2_3_2", "char_2_3_3", "char_2_3_material", "char_2_3_mask1", "char_2_3_mask2", "char_2_3_mask3", "0.5", "0.8", "0.3", "3080FF", "FFFFFF", "world1", "23", "2", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_2_4", "GARFIELD", "char_2_4_1", "char_2_4_2", "char_2_4_3", "char_2_4_material", "char_2_4_mask1", "char_2_4_mask2", "char_2_4_mask3", "0.5", "0.8", "0.3", "3080FF", "FFFFFF", "world1", "24", "2", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_2_5", "GRUMPY", "char_2_5_1", "char_2_5_2", "char_2_5_3", "char_2_5_material", "char_2_5_mask1", "char_2_5_mask2", "char_2_5_mask3", "0.5", "0.8", "0.3", "3080FF", "FFFFFF", "world1", "25", "2", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_3_1", "OASIS", "char_3_1_1", "char_3_1_2", "char_3_1_3", "char_3_1_material", "char_3_1_mask1", "char_3_1_mask2", "char_3_1_mask3", "0.5", "0.8", "0.3", "40C040", "FFFFFF", "world1", "31", "3", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_3_2", "JOVI", "char_3_2_1", "char_3_2_2", "char_3_2_3", "char_3_2_material", "char_3_2_mask1", "char_3_2_mask2", "char_3_2_mask3", "0.5", "0.8", "0.3", "40C040", "FFFFFF", "world1", "32", "3", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_3_3", "KISS", "char_3_3_1", "char_3_3_2", "char_3_3_3", "char_3_3_material", "char_3_3_mask1", "char_3_3_mask2", "char_3_3_mask3", "0.5", "0.8", "0.3", "40C040", "FFFFFF", "world1", "33", "3", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_3_4", "LED", "char_3_4_1", "char_3_4_2", "char_3_4_3", "char_3_4_material", "char_3_4_mask1", "char_3_4_mask2", "char_3_4_mask3", "0.5", "0.8", "0.3", "40C040", "FFFFFF", "world1", "34", "3", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_3_5", "SABBATH", "char_3_5_1", "char_3_5_2", "char_3_5_3", "char_3_5_material", "char_3_5_mask1", "char_3_5_mask2", "char_3_5_mask3", "0.5", "0.8", "0.3", "40C040", "FFFFFF", "world1", "35", "3", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_4_1", "CATARINA", "char_4_1_1", "char_4_1_2", "char_4_1_3", "char_4_1_material", "char_4_1_mask1", "char_4_1_mask2", "char_4_1_mask3", "0.5", "0.8", "0.3", "00C0C0", "FFFFFF", "world1", "41", "4", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_4_2", "BRUNINHA", "char_4_2_1", "char_4_2_2", "char_4_2_3", "char_4_2_material", "char_4_2_mask1", "char_4_2_mask2", "char_4_2_mask3", "0.5", "0.8", "0.3", "00C0C0", "FFFFFF", "world1", "42", "4", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_4_3", "MARCELLA", "char_4_3_1", "char_4_3_2", "char_4_3_3", "char_4_3_material", "char_4_3_mask1", "char_4_3_mask2", "char_4_3_mask3", "0.5", "0.8", "0.3", "00C0C0", "FFFFFF", "world1", "43", "4", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_4_4", "ZEZA", "char_4_4_1", "char_4_4_2", "char_4_4_3", "char_4_4_material", "char_4_4_mask1", "char_4_4_mask2", "char_4_4_mask3", "0.5", "0.8", "0.3", "00C0C0", "FFFFFF", "world1", "44", "4", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_4_5", "LOUISE", "char_4_5_1", "char_4_5_2", "char_4_5_3", "char_4_5_material", "char_4_5_mask1", "char_4_5_mask2", "char_4_5_mask3", "0.5", "0.8", "0.3", "00C0C0", "FFFFFF", "world1", "45", "4", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_5_1", "LUCIA", "char_5_1_1", "char_5_1_2", "char_5_1_3", "char_5_1_material", "char_5_1_mask1", "char_5_1_mask2", "char_5_1_mask3", "0.5", "0.8", "0.3", "C040C0", "FFFFFF", "world1", "51", "5", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_5_2", "FROST", "char_5_2_1", "char_5_2_2", "char_5_2_3", "char_5_2_material", "char_5_2_mask1", "char_5_2_mask2", "char_5_2_mask3", "0.5", "0.8", "0.3", "C040C0", "FFFFFF", "world1", "52", "5", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_5_3", "JAM", "char_5_3_1", "char_5_3_2", "char_5_3_3", "char_5_3_material", "char_5_3_mask1", "char_5_3_mask2", "char_5_3_mask3", "0.5", "0.8", "0.3", "C040C0", "FFFFFF", "world1", "53", "5", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_5_4", "NERISSA", "char_5_4_1", "char_5_4_2", "char_5_4_3", "char_5_4_material", "char_5_4_mask1", "char_5_4_mask2", "char_5_4_mask3", "0.5", "0.8", "0.3", "C040C0", "FFFFFF", "world1", "54", "5", "3", "5", "10"));
+        Rows.Add(new TrengaAtributosRow("char_5_5", "MISSAE", "char_5_5_1", "char_5_5_2", "char_5_5_3", "char_5_5_material", "char_5_5_mask1", "char_5_5_mask2", "char_5_5_mask3", "0.5", "0.8", "0.3", "C040C0", "FFFFFF", "world1", "55", "5", "3", "5", "10"));
+    }
+
+    /// <summary>
+    /// Example: "char_1_1" parses to 0 and returns the row named "ECCO". Unknown names are logged
+    /// and give null.
+    /// </summary>
+    public TrengaAtributosRow GetRow( string in_RowString )
+    {
+        TrengaAtributosRow row = null;
+        try {
+            row = Rows[(int)Enum.Parse(typeof(rowIds), in_RowString)];
+        } catch (ArgumentException) {
+            UnityEngine.Debug.LogError(in_RowString + " is not a member of the rowIds enumeration.");
+        }
+        return row;
+    }
+/// <summary>
+/// The first read of Instance builds the table, and later reads reuse it.
+/// </summary>
+private class NestedTrengaAtributos { internal static readonly TrengaAtributos instance = new TrengaAtributos(); }
+
+}
 
 
 #endregion
