@@ -39,7 +39,7 @@ namespace UnityEngine
         public static Object Instantiate(Object original)
         {
             if (original is Component c)
-                return Clone(c.gameObject).GetComponents()[c.gameObject.components.IndexOf(c)];
+                return Clone(c.gameObject).components[c.gameObject.components.IndexOf(c)];
             return Clone((GameObject)original);
         }
 
@@ -218,8 +218,6 @@ namespace UnityEngine
                     return c;
             return null;
         }
-
-        internal Component[] GetComponents() { return components.ToArray(); }
 
         public static GameObject Find(string name)
         {
