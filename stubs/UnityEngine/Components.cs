@@ -107,15 +107,15 @@ namespace UnityEngine
 
     public enum ForceMode { Force, Impulse }
 
-    /// <summary>Nothing is simulated: an impulse only changes the velocity it keeps.</summary>
+    /// <summary>Nothing is simulated: a force only changes the velocity it keeps, as an impulse
+    /// on a body of mass 1.</summary>
     public class Rigidbody : Component
     {
-        public float mass { get; set; } = 1f;
         public Vector3 velocity { get; set; }
 
         public void AddForce(Vector3 force, ForceMode mode)
         {
-            velocity = velocity + force * (1f / mass);
+            velocity = velocity + force;
         }
     }
 

@@ -40,19 +40,18 @@ namespace UnityEngine.UI
         }
     }
 
-    /// <summary>The value stays between minValue and maxValue.</summary>
+    /// <summary>The value stays between 0 and maxValue.</summary>
     public class Slider : Behaviour
     {
         [SerializeField] float _value;
         [SerializeField] float _maxValue = 1f;
-        public float minValue;
 
         public float maxValue { get { return _maxValue; } set { _maxValue = value; this.value = _value; } }
 
         public float value
         {
             get { return _value; }
-            set { _value = value < minValue ? minValue : value > _maxValue ? _maxValue : value; }
+            set { _value = value < 0 ? 0 : value > _maxValue ? _maxValue : value; }
         }
     }
 
