@@ -287,7 +287,7 @@ public class Buddies : MonoBehaviour {
         if (_buddievotime != null) {
             int _sec = System.Math.Abs(System.DateTime.Now.Second + SupremeTimer.instance._sec);
             if(_sec >= 60) {
-                _sec -= 59;
+                _sec -= 60;
             }
             // Each summed part must stay within its calendar range, or the DateTime constructor
             // throws.

@@ -392,11 +392,11 @@ public class Slot : MonoBehaviour {
                     poolManager = FindObjectOfType<ObjectPoolManager>();
 
                 Transform t = poolManager.Instantiate(PrefabsEnum.SharkFX, typeof(Transform)) as Transform;
-                // The effect is placed and rotated in this slot's space, then detached so it moves
+                // The effect is placed at this slot and turned as it is, then detached so it moves
                 // freely in the world.
                 t.SetParent(transform);
-                t.transform.localPosition = transform.localPosition;
-                t.transform.localRotation = transform.localRotation;
+                t.transform.localPosition = Vector3.zero;
+                t.transform.localRotation = Quaternion.identity;
                 t.SetParent(null);
 
                // Impulse of 5 away from the slot's forward, jittered by up to 0.1 on x and 1 on y.
