@@ -75,7 +75,7 @@ public class PowerUps : MonoBehaviour {
 
 		// The saved world name is parsed into WorldLevels; Enum.Parse throws if it matches no
 		// member.
-		WorldLevels _mond = ( WorldLevels )System.Enum.Parse( typeof( WorldLevels ), SaveLoadTrenga.GetActualWorldLevelW() );;
+		WorldLevels _mond = ( WorldLevels )System.Enum.Parse( typeof( WorldLevels ), SaveLoadTrenga.GetActualWorldLevelW() );
 
 		// The loot container stays hidden on world1 levels below 3.
 		if(SaveLoadTrenga.GetActualWorldLevel() < 3 && _mond == WorldLevels.world1){
@@ -90,7 +90,7 @@ public class PowerUps : MonoBehaviour {
 			imagebuddy.m_Clamp = PlayerStatsTrenga.instance.GetBuddie().clamp;
 			imagebuddy.grayScale = true;
 			imagebuddy.m_grayIntensity = PlayerStatsTrenga.instance.GetBuddie().grayIntensity;
-			imagebuddy.m_maskRange = PlayerStatsTrenga.instance.GetBuddie().maskRange;;
+			imagebuddy.m_maskRange = PlayerStatsTrenga.instance.GetBuddie().maskRange;
 			imagebuddy.color = PlayerStatsTrenga.instance.GetBuddie().colorbuddy;
 			imagebuddy.color2 = PlayerStatsTrenga.instance.GetBuddie().colorbuddy2;
 			animbuddy.SetBool ("buddie", true);
@@ -112,7 +112,7 @@ public class PowerUps : MonoBehaviour {
 			imagebuddyfx.m_Clamp = PlayerStatsTrenga.instance.GetBuddie().clamp;
 			imagebuddyfx.grayScale = true;
 			imagebuddyfx.m_grayIntensity = PlayerStatsTrenga.instance.GetBuddie().grayIntensity;
-			imagebuddyfx.m_maskRange = PlayerStatsTrenga.instance.GetBuddie().maskRange;;
+			imagebuddyfx.m_maskRange = PlayerStatsTrenga.instance.GetBuddie().maskRange;
 			imagebuddyfx.color = PlayerStatsTrenga.instance.GetBuddie().colorbuddy;
 			imagebuddyfx.color2 = PlayerStatsTrenga.instance.GetBuddie().colorbuddy2;
 			AudioSFX.instance.Powerup();
