@@ -395,8 +395,8 @@ public class Slot : MonoBehaviour {
                 // The effect is placed at this slot and turned as it is, then detached so it moves
                 // freely in the world.
                 t.SetParent(transform);
-                t.transform.localPosition = Vector3.zero;
-                t.transform.localRotation = Quaternion.identity;
+                t.localPosition = Vector3.zero;
+                t.localRotation = Quaternion.identity;
                 t.SetParent(null);
 
                // Impulse of 5 away from the slot's forward, jittered by up to 0.1 on x and 1 on y.
