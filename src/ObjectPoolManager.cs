@@ -23,7 +23,7 @@ public class ObjectPoolManager : MonoBehaviour {
         }
         GameObject _copy = pool[_prefab].Find(p => p != null && !p.activeSelf);
         if (_copy == null) {
-            _copy = (GameObject)Instantiate(prefabs[(int)_prefab]);
+            _copy = Instantiate(prefabs[(int)_prefab]);
             pool[_prefab].Add(_copy);
         }
         _copy.SetActive(true);
