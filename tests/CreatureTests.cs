@@ -41,7 +41,7 @@ public class CreatureTests
         Assert.Equal((1f, 1f, 1f, 1f), (image.color2.r, image.color2.g, image.color2.b, image.color2.a));
     }
 
-    // Job 1: creature card
+    // Creature card
 
     [Fact]
     public void An_owned_card_paints_the_stage_of_its_saved_level_and_becomes_tappable()
@@ -100,7 +100,7 @@ public class CreatureTests
         Assert.False(card.GetComponent<Button>().interactable);
     }
 
-    // Job 3: team life
+    // Team life
 
     [Fact]
     public void Team_life_is_the_sum_of_the_three_strongest_cards()
@@ -128,7 +128,7 @@ public class CreatureTests
         Assert.Equal(life, scroll.GetMaxHp());
     }
 
-    // Job 4: evolution popup
+    // Evolution popup
 
     [Fact]
     public void The_first_evolution_popup_opens_when_affordable_and_ends_the_tanks_tutorial()
@@ -172,7 +172,7 @@ public class CreatureTests
         Assert.True(UnityEngine.Object.FindObjectOfType<TanksManager>().buddyTutorial.activeSelf);
     }
 
-    // Job 5: evolution timer
+    // Evolution timer
 
     [Fact]
     public void A_finished_evolution_marks_the_card_ready()
@@ -214,7 +214,7 @@ public class CreatureTests
         Assert.Equal(0, Card("char_1_1").buddytimerslider.value);
     }
 
-    // Job 6: evolution end
+    // Evolution end
 
     [Fact]
     public void Evolution_end_levels_up_the_card_and_clears_its_timer()
@@ -255,7 +255,7 @@ public class CreatureTests
         Assert.False(UnityEngine.Object.FindObjectOfType<TanksManager>().buddyTutorialPart3.activeSelf);
     }
 
-    // Job 7: look of the next level
+    // Look of the next level
 
     [Fact]
     public void The_popup_paints_the_next_stage_look()

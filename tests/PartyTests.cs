@@ -18,7 +18,7 @@ public class PartyTests
         return list;
     }
 
-    // Job 2: creature list
+    // Creature list
 
     [Fact]
     public void The_list_holds_a_shown_card_for_each_owned_creature_in_grid_order()
@@ -75,7 +75,7 @@ public class PartyTests
         Assert.True(list.TrueForAll(card => card.activeSelf));
     }
 
-    // Job 8: companion
+    // Companion
 
     [Fact]
     public void A_chosen_companion_joins_the_party_and_leaves_the_screen()
@@ -118,7 +118,7 @@ public class PartyTests
         Assert.Contains("AudioSFX sound Audio/click1", output);
     }
 
-    // Job 9: party opening
+    // Party opening
 
     [Fact]
     public void The_party_fades_in_at_5_s_opens_at_7_s_and_reveals_the_list_from_9_s()

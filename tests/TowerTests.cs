@@ -25,7 +25,7 @@ public class TowerTests
         return power;
     }
 
-    // 13. Bomb countdown
+    // Bomb countdown
 
     [Fact]
     public void Countdown_from_3_to_2_pulses_the_bomb_at_speed_1()
@@ -97,7 +97,7 @@ public class TowerTests
         Assert.Equal(speed, slot.myAnimator.GetFloat("speedpulse"));
     }
 
-    // 14. Bomb blast
+    // Bomb blast
 
     [Fact]
     public void A_bomb_blast_sounds_and_clears_its_neighbours()
@@ -247,7 +247,7 @@ public class TowerTests
         Assert.Null(GameObject.Find("SharkFX(Clone)"));
     }
 
-    // 15. Slot states
+    // Slot states
 
     [Theory]
     [InlineData("Slot0_1", 11, "Slots/gold")]
@@ -381,7 +381,7 @@ public class TowerTests
         Assert.Same(slot.normalmesh, slot.meshref.mesh);
     }
 
-    // 16. Lane
+    // Lane
 
     [Theory]
     [InlineData(0)]
